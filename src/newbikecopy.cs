@@ -65,13 +65,6 @@ public class newbikecopy : MonoBehaviour {
 			WheelR.motorTorque=((engtorque/Gears[currentgear]) * 1);
 			WheelR.brakeTorque=0;
 		}
-		// With neither button pressed this zeroes the axis torque set above.
-		if(!accelarate && !brake){
-			
-			WheelF.motorTorque=(0);
-			WheelR.motorTorque=(0);
-		}
-		
 		if(brake){
 			
 			WheelF.motorTorque=(0);
@@ -147,12 +140,11 @@ public class newbikecopy : MonoBehaviour {
 
 
 		
-		// Despite the name, isair is true only when both wheels report ground contact.
 		if(WheelF.GetGroundHit(out hit) && WheelR.GetGroundHit(out hit)){
-			isair=true;
+			isair=false;
 		}
 		else
-			isair=false;
+			isair=true;
 
 
 
