@@ -42,6 +42,11 @@ namespace UnityEngine
 			Input.keys.Clear();
 		}
 
+		/// <summary>The scene's object of that name, active or not.</summary>
+		public static GameObject Named(string name) => scene.FirstOrDefault(g => g.name == name);
+
+		public static IEnumerable<Component> ComponentsOf(GameObject g) => g.components;
+
 		static void Unload()
 		{
 			foreach (GameObject g in scene)
