@@ -114,14 +114,7 @@ namespace UnityEngine
 			var key = (b.GetType(), method);
 			if (!methods.TryGetValue(key, out MethodInfo info))
 				methods[key] = info = b.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
-			try
-			{
-				return info?.Invoke(b, null);
-			}
-			catch (TargetInvocationException e)
-			{
-				throw e.InnerException;
-			}
+			return info?.Invoke(b, null);
 		}
 
 		// An exception thrown by a script is printed, as the engine's console does, and the frame goes on.
@@ -133,6 +126,7 @@ namespace UnityEngine
 			}
 			catch (Exception e)
 			{
+				if (e is TargetInvocationException invoked) e = invoked.InnerException;
 				Console.WriteLine(e.GetType().Name + ": " + e.Message + Environment.NewLine + e.StackTrace?.Split('\n')[0]);
 			}
 		}

@@ -68,7 +68,6 @@ namespace UnityEngine
 	public class Transform : Component
 	{
 		Transform parentTransform;
-		internal readonly List<Transform> children = new List<Transform>();
 		public Vector3 localPosition;
 		public Quaternion localRotation = Quaternion.identity;
 		public Vector3 localScale = Vector3.one;
@@ -81,9 +80,7 @@ namespace UnityEngine
 			{
 				Vector3 p = position;
 				Quaternion r = rotation;
-				parentTransform?.children.Remove(this);
 				parentTransform = value;
-				value?.children.Add(this);
 				position = p;
 				rotation = r;
 			}

@@ -76,7 +76,6 @@ namespace UnityEngine
 	public struct WheelHit
 	{
 		public Vector3 point;
-		public Collider collider;
 	}
 
 	/// <summary>The host sets rpm as the engine's physics would; the wheel is grounded on a collider straight below it.</summary>
@@ -92,7 +91,7 @@ namespace UnityEngine
 		public bool GetGroundHit(out WheelHit hit)
 		{
 			bool grounded = Physics.Raycast(transform.TransformPoint(center), -transform.up, out RaycastHit ground, suspensionDistance + radius);
-			hit = new WheelHit { point = ground.point, collider = ground.collider };
+			hit = new WheelHit { point = ground.point };
 			return grounded;
 		}
 	}
