@@ -225,9 +225,8 @@ public class MSMenu : MonoBehaviour
     void Update()
     {
 
-        // GetMouseButton is true on every frame the button is held, so a held touch repeats the
-        // check until a scene load takes over.
-        if (Input.GetMouseButton(0))
+        // GetMouseButtonDown is true only on the frame the touch begins, so a held touch acts once.
+        if (Input.GetMouseButtonDown(0))
         {
 
             loadonclick(Input.mousePosition);
@@ -257,7 +256,6 @@ public class MSMenu : MonoBehaviour
         }
         else if (mGamesBtn.GetScreenRect().Contains(position))
         {
-            // More games stays in this scene, so holding the press calls this again on each frame.
             PromiseAdsManager.Instance.ShowMoreGamesNew();
         }
     }

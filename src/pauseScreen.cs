@@ -79,9 +79,9 @@ public class pauseScreen : MonoBehaviour {
 	}
 	
 	void Update () {
-		// GetMouseButton is true every frame while held, so a held touch fires the button action
-		// repeatedly.
-		if(Input.GetMouseButton(0)) {
+		// GetMouseButtonDown is true only on the frame the touch begins, so a held touch fires the
+		// button action once.
+		if(Input.GetMouseButtonDown(0)) {
 			MovementControl(Input.mousePosition);
 		}
 	}

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -21,6 +23,20 @@ public abstract class SceneTest
 
 	protected static GameObject Named(string name) => Host.Named(name);
 	protected static string Scene => Application.loadedLevelName;
+
+	/// <summary>Holds a touch on the object's texture for a tenth of a second; counts the more-games asks printed.</summary>
+	protected static int MoreGamesAsksWhileHolding(string name)
+	{
+		Rect r = Named(name).guiTexture.GetScreenRect();
+		TextWriter console = Console.Out;
+		StringWriter output = new StringWriter();
+		Console.SetOut(output);
+		Host.Press(new Vector2(r.x + r.width / 2, r.y + r.height / 2));
+		Host.Run(0.1f);
+		Host.Release();
+		Console.SetOut(console);
+		return output.ToString().Split("more-games").Length - 1;
+	}
 }
 
 public class MenuTests : SceneTest
@@ -46,6 +62,13 @@ public class MenuTests : SceneTest
 
 		Assert.Equal(4, PlayerPrefs.GetInt(GameEnums.LevelsUnlocked));
 		Assert.Equal("false", PlayerPrefs.GetString(GameEnums.Bike3UnLocked));
+	}
+
+	[Fact]
+	public void HoldingMoreGamesAsksForThePageOnce()
+	{
+		Program.Main(new[] { "Menu", "wait", "3" });
+		Assert.Equal(1, MoreGamesAsksWhileHolding("MGames"));
 	}
 
 	[Fact]
@@ -283,6 +306,13 @@ public class PauseTests : SceneTest
 		Assert.False(Named("pauseScreen").activeSelf);
 		Assert.True(pauseScreen.comingfromclose);
 		Assert.Equal(1, Time.timeScale);
+	}
+
+	[Fact]
+	public void HoldingTgameAsksForTheMoreGamesPageOnce()
+	{
+		Paused();
+		Assert.Equal(1, MoreGamesAsksWhileHolding("Tgame"));
 	}
 
 	[Theory]
