@@ -57,8 +57,7 @@ public class newbikecopy : MonoBehaviour {
 		WheelR.motorTorque=((engtorque/Gears[currentgear]) * Input.GetAxis("Vertical"));
 		WheelF.motorTorque=((engtorque/Gears[currentgear]) * Input.GetAxis("Vertical"));
 
-		// accelarate is never cleared here, so one tap keeps full forward torque on until brake is
-		// pressed.
+		// One tap of Accelarate keeps full forward torque on until Brake clears it.
 		if(accelarate && !brake){
 			
 			WheelF.motorTorque=((engtorque/Gears[currentgear]) * 1);
@@ -71,9 +70,10 @@ public class newbikecopy : MonoBehaviour {
 			WheelR.motorTorque=(0);
 			// Brake torque is half the mass value, 1600 -> 800, applied only to the rear wheel.
 			WheelR.brakeTorque=(mass/2);
-			// Brake is a one-frame pulse: cleared straight away, so each tap brakes for a single
-			// Update.
+			// The brake flag is cleared straight away, but the brake torque stays on until
+			// Accelarate is tapped again.
 			brake = false;
+			accelarate = false;
 		}
 
 		if(Torque<MaxTorque){

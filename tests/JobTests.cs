@@ -217,17 +217,18 @@ public class RidingTests : SceneTest
 	}
 
 	[Fact]
-	public void BrakePutsEightHundredOnTheRearWheelForOneFrame()
+	public void BrakeHoldsEightHundredOnTheRearWheelUntilAccelarate()
 	{
 		Program.Main(new[] { "MR3DLevel-1", "wait", "0.1", "tap", "917", "84", "wait", "0.02" });
 		Assert.Equal(15f / 2.70f, Wheel("WheelR").motorTorque);
 
-		Program.Steps("tap", "1088", "84", "wait", "0.02");
+		Program.Steps("tap", "1088", "84", "wait", "0.1");
 		Assert.Equal(800, Wheel("WheelR").brakeTorque);
 		Assert.Equal(0, Wheel("WheelR").motorTorque);
 
-		Program.Steps("wait", "0.02");
+		Program.Steps("tap", "917", "84", "wait", "0.02");
 		Assert.Equal(0, Wheel("WheelR").brakeTorque);
+		Assert.Equal(15f / 2.70f, Wheel("WheelR").motorTorque);
 	}
 
 	[Fact]
