@@ -101,7 +101,7 @@ public static class Scenes
 		for (int i = 1; i <= 6; i++)
 			Box("bike" + i, 140 + 200 * (i - 1), 400, 150);
 		Box("FbSharetoUnlock", 640, 150, 100);
-		foreach (string name in new[] { "5Unlock", "7Unlock", "8Unlock", "9Unlock", "lock2", "lock3", "lock4", "lock5", "play2", "play3", "play4", "play5", "play6" })
+		foreach (string name in new[] { "5Unlock", "7Unlock", "8Unlock", "9Unlock", "lock2", "lock3", "lock4", "lock5", "lock6", "play2", "play3", "play4", "play5", "play6" })
 			Make(name, 0, 0);
 		Script<selectedBikeData>();
 	}

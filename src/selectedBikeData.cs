@@ -151,6 +151,8 @@ public class selectedBikeData : MonoBehaviour {
 			eightUnlock.SetActive(false);
 		}
 
+		lockTex6 = GameObject.Find("lock6");
+
 	}
 
 	public static void unlockShareBike(){
