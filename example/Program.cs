@@ -63,7 +63,7 @@ public static class Program
 	}
 
 	/// <summary>The centre of the object's collider as the camera sees it, or of its GUITexture.</summary>
-	static Vector2 PointOf(string name)
+	public static Vector2 PointOf(string name)
 	{
 		GameObject g = Host.Named(name);
 		BoxCollider box = g.GetComponent<BoxCollider>();

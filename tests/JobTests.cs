@@ -27,11 +27,10 @@ public abstract class SceneTest
 	/// <summary>Holds a touch on the object's texture for a tenth of a second; counts the more-games asks printed.</summary>
 	protected static int MoreGamesAsksWhileHolding(string name)
 	{
-		Rect r = Named(name).guiTexture.GetScreenRect();
 		TextWriter console = Console.Out;
 		StringWriter output = new StringWriter();
 		Console.SetOut(output);
-		Host.Press(new Vector2(r.x + r.width / 2, r.y + r.height / 2));
+		Host.Press(Program.PointOf(name));
 		Host.Run(0.1f);
 		Host.Release();
 		Console.SetOut(console);
