@@ -88,7 +88,7 @@ public class Levels : MonoBehaviour{
         Invoke("enablebuttons", 0.3f);
 
         homebtn = GameObject.Find("home").guiTexture;
-        guiControl.buttoncalculations(homebtn.gameObject.guiTexture.pixelInset.width,homebtn.gameObject.guiTexture.pixelInset.height,1280,480);
+        guiControl.buttoncalculations(homebtn.pixelInset.width,homebtn.pixelInset.height,1280,480);
         // With the helper results above, the width becomes Screen.width / ydashval and the height
         // Screen.width / zval. Both scale with screen width, so the button keeps its aspect ratio.
         homebtn.pixelInset = new Rect(0,0, Screen.width / guiControl.ydashval , Screen.width / guiControl.zval);
@@ -431,11 +431,11 @@ public class Loading : MonoBehaviour {
 		
 		
 		vehicle = GameObject.Find("vehicle").guiTexture;
-		guiControl.buttoncalculations(vehicle.gameObject.guiTexture.pixelInset.width,vehicle.gameObject.guiTexture.pixelInset.height,1280,480);
+		guiControl.buttoncalculations(vehicle.pixelInset.width,vehicle.pixelInset.height,1280,480);
 		vehicle.pixelInset = new Rect(0f,0f, Screen.width / guiControl.ydashval , Screen.width / guiControl.zval);
 		
 		fire = GameObject.Find("fire").guiTexture;
-		guiControl.buttoncalculations(fire.gameObject.guiTexture.pixelInset.width,fire.gameObject.guiTexture.pixelInset.height,1280,480);
+		guiControl.buttoncalculations(fire.pixelInset.width,fire.pixelInset.height,1280,480);
 		fire.pixelInset = new Rect(0f, 0f, Screen.width / guiControl.ydashval , Screen.width / guiControl.zval);
 		
 		loadTexture = GameObject.Find("Loading").guiTexture;

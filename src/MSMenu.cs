@@ -106,61 +106,61 @@ public class MSMenu : MonoBehaviour
         // buttoncalculations sets the shared guiControl.ydashval and guiControl.zval from this
         // texture's inset size against the 1280x480 design size; the next line must read them
         // before any other call changes them.
-        guiControl.buttoncalculations(dummymenu.gameObject.guiTexture.pixelInset.width, dummymenu.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
+        guiControl.buttoncalculations(dummymenu.pixelInset.width, dummymenu.pixelInset.height, 1280f, 480f);
         // Width and height both divide Screen.width, so each texture keeps its aspect ratio as the
         // screen width changes, whatever the height.
         dummymenu.pixelInset = new Rect(0f, 0f, ((float)(Screen.width) / guiControl.ydashval), ((float)(Screen.width) / guiControl.zval));
 
         
         vehicle = GameObject.Find("vehicle").guiTexture;
-        guiControl.buttoncalculations(vehicle.gameObject.guiTexture.pixelInset.width, vehicle.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
+        guiControl.buttoncalculations(vehicle.pixelInset.width, vehicle.pixelInset.height, 1280f, 480f);
         vehicle.pixelInset = new Rect(0f, 0f, ((float)(Screen.width) / guiControl.ydashval), ((float)(Screen.width) / guiControl.zval));
 
        fire = GameObject.Find("fire").guiTexture;
-        guiControl.buttoncalculations(fire.gameObject.guiTexture.pixelInset.width, fire.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
+        guiControl.buttoncalculations(fire.pixelInset.width, fire.pixelInset.height, 1280f, 480f);
         fire.pixelInset = new Rect(0f, 0f, ((float)(Screen.width) / guiControl.ydashval), ((float)(Screen.width) / guiControl.zval));
 
         smoke = GameObject.Find("smoke").guiTexture;
-        guiControl.buttoncalculations(smoke.gameObject.guiTexture.pixelInset.width, smoke.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
+        guiControl.buttoncalculations(smoke.pixelInset.width, smoke.pixelInset.height, 1280f, 480f);
         smoke.pixelInset = new Rect(0f, 0f, ((float)(Screen.width) / guiControl.ydashval), ((float)(Screen.width) / guiControl.zval));
 
         title1 = GameObject.Find("Title_1").guiTexture;
-        guiControl.buttoncalculations(title1.gameObject.guiTexture.pixelInset.width, title1.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
+        guiControl.buttoncalculations(title1.pixelInset.width, title1.pixelInset.height, 1280f, 480f);
         title1.pixelInset = new Rect(0f, 0f, ((float)(Screen.width) / guiControl.ydashval), ((float)(Screen.width) / guiControl.zval));
 
         title2 = GameObject.Find("Title_2").guiTexture;
         // Title_2 is placed at its start position before its tweens run, so the move below always
         // starts from the same point.
         title2.transform.position = _intitlePos1;
-        guiControl.buttoncalculations(title2.gameObject.guiTexture.pixelInset.width, title2.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
+        guiControl.buttoncalculations(title2.pixelInset.width, title2.pixelInset.height, 1280f, 480f);
         title2.pixelInset = new Rect(0f, 0f, ((float)(Screen.width) / guiControl.ydashval), ((float)(Screen.width) / guiControl.zval));
 
         title3 = GameObject.Find("Title_3").guiTexture;
-        guiControl.buttoncalculations(title3.gameObject.guiTexture.pixelInset.width, title3.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
+        guiControl.buttoncalculations(title3.pixelInset.width, title3.pixelInset.height, 1280f, 480f);
         title3.pixelInset = new Rect(0f, 0f, ((float)(Screen.width) / guiControl.ydashval), ((float)(Screen.width) / guiControl.zval));
 
         playBtn = GameObject.Find("PlayBtn").guiTexture;
-        guiControl.buttoncalculations(playBtn.gameObject.guiTexture.pixelInset.width, playBtn.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
+        guiControl.buttoncalculations(playBtn.pixelInset.width, playBtn.pixelInset.height, 1280f, 480f);
         playBtn.pixelInset = new Rect(0f, 0f, ((float)(Screen.width) / guiControl.ydashval), ((float)(Screen.width) / guiControl.zval));
 
         settingsBtn = GameObject.Find("SettingsBtn").guiTexture;
-        guiControl.buttoncalculations(settingsBtn.gameObject.guiTexture.pixelInset.width, settingsBtn.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
+        guiControl.buttoncalculations(settingsBtn.pixelInset.width, settingsBtn.pixelInset.height, 1280f, 480f);
         settingsBtn.pixelInset = new Rect(0f, 0f, ((float)(Screen.width) / guiControl.ydashval), ((float)(Screen.width) / guiControl.zval));
 
         mGamesBtn = GameObject.Find("MGames").guiTexture;
-        guiControl.buttoncalculations(mGamesBtn.gameObject.guiTexture.pixelInset.width, mGamesBtn.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
+        guiControl.buttoncalculations(mGamesBtn.pixelInset.width, mGamesBtn.pixelInset.height, 1280f, 480f);
         mGamesBtn.pixelInset = new Rect(0f, 0f, ((float)(Screen.width) / guiControl.ydashval), ((float)(Screen.width) / guiControl.zval));
 
         storebtn = GameObject.Find("store").guiTexture;
-        guiControl.buttoncalculations(storebtn.gameObject.guiTexture.pixelInset.width, storebtn.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
+        guiControl.buttoncalculations(storebtn.pixelInset.width, storebtn.pixelInset.height, 1280f, 480f);
         storebtn.pixelInset = new Rect(0f, 0f, ((float)(Screen.width) / guiControl.ydashval), ((float)(Screen.width) / guiControl.zval));
 
         lBoard = GameObject.Find("LBoard").guiTexture;
-        guiControl.buttoncalculations(lBoard.gameObject.guiTexture.pixelInset.width, lBoard.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
+        guiControl.buttoncalculations(lBoard.pixelInset.width, lBoard.pixelInset.height, 1280f, 480f);
         lBoard.pixelInset = new Rect(0f, 0f, ((float)(Screen.width) / guiControl.ydashval), ((float)(Screen.width) / guiControl.zval));
 
         achivements = GameObject.Find("Achivements").guiTexture;
-        guiControl.buttoncalculations(achivements.gameObject.guiTexture.pixelInset.width, achivements.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
+        guiControl.buttoncalculations(achivements.pixelInset.width, achivements.pixelInset.height, 1280f, 480f);
         achivements.pixelInset = new Rect(0f, 0f, ((float)(Screen.width) / guiControl.ydashval), ((float)(Screen.width) / guiControl.zval));
 
 

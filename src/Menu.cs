@@ -164,7 +164,7 @@ public class Menu : MonoBehaviour
         // overlap.
         if (playBtn.GetScreenRect().Contains(position))
         {
-            playBtn.guiTexture.color = selectedOverColor;
+            playBtn.color = selectedOverColor;
             // The chosen scene is stored on Loading before the loading scene opens, so that scene
             // knows what to load next.
             Loading.levelName = "bikeselection";
@@ -173,7 +173,7 @@ public class Menu : MonoBehaviour
         }
         if (settingsBtn.GetScreenRect().Contains(position))
         {
-            settingsBtn.guiTexture.color = selectedOverColor;
+            settingsBtn.color = selectedOverColor;
             Application.LoadLevel("settings");
 
         }

@@ -42,38 +42,38 @@ public class pauseScreen : MonoBehaviour {
 		// buttoncalculations fills guiControl.ydashval and zval from the texture size against a
 		// 1280x480 reference; the next line must follow it before another button overwrites those
 		// values.
-		guiControl.buttoncalculations(resetBtn.gameObject.guiTexture.pixelInset.width,resetBtn.gameObject.guiTexture.pixelInset.height,1280f,480f);
+		guiControl.buttoncalculations(resetBtn.pixelInset.width,resetBtn.pixelInset.height,1280f,480f);
 		resetBtn.pixelInset = new Rect((Screen.width/6f),(Screen.width/-34f),Screen.width/guiControl.ydashval,Screen.width/guiControl.zval);
 		
 		
 		audioBtn=GameObject.Find("mute").guiTexture;
 		
-		guiControl.buttoncalculations(audioBtn.gameObject.guiTexture.pixelInset.width,audioBtn.gameObject.guiTexture.pixelInset.height,1280f,480f);
+		guiControl.buttoncalculations(audioBtn.pixelInset.width,audioBtn.pixelInset.height,1280f,480f);
 		audioBtn.pixelInset= new Rect((Screen.width/6f),(Screen.width/14),Screen.width/guiControl.ydashval,Screen.width/guiControl.zval);
 		
 		
 		
 		homeBtn=GameObject.Find("home").guiTexture;
 		
-		guiControl.buttoncalculations(homeBtn.gameObject.guiTexture.pixelInset.width,homeBtn.gameObject.guiTexture.pixelInset.height,1280f,480f);
+		guiControl.buttoncalculations(homeBtn.pixelInset.width,homeBtn.pixelInset.height,1280f,480f);
 		homeBtn.pixelInset= new Rect((Screen.width/6f),(Screen.width/6),Screen.width/guiControl.ydashval,Screen.width/guiControl.zval);
 		
 		mGamesBtn=GameObject.Find("Tgame").guiTexture;
 		
-		guiControl.buttoncalculations(mGamesBtn.gameObject.guiTexture.pixelInset.width,mGamesBtn.gameObject.guiTexture.pixelInset.height,1280f,480f);
+		guiControl.buttoncalculations(mGamesBtn.pixelInset.width,mGamesBtn.pixelInset.height,1280f,480f);
 		mGamesBtn.pixelInset= new Rect((Screen.width/6),(Screen.width/80),Screen.width/guiControl.ydashval,Screen.width/guiControl.zval);
 		
 		closeBtn=GameObject.Find("closebutton").guiTexture;
-		guiControl.buttoncalculations(closeBtn.gameObject.guiTexture.pixelInset.width,closeBtn.gameObject.guiTexture.pixelInset.height,1280f,480f);
+		guiControl.buttoncalculations(closeBtn.pixelInset.width,closeBtn.pixelInset.height,1280f,480f);
 		closeBtn.pixelInset= new Rect((Screen.width/1.45f),(Screen.width/2.8f),Screen.width/guiControl.ydashval,Screen.width/guiControl.zval);
 		
 		pausetitle=GameObject.Find("pausetitle").guiTexture;
-		guiControl.buttoncalculations(pausetitle.gameObject.guiTexture.pixelInset.width,pausetitle.gameObject.guiTexture.pixelInset.height,1280f,480f);
+		guiControl.buttoncalculations(pausetitle.pixelInset.width,pausetitle.pixelInset.height,1280f,480f);
 		pausetitle.pixelInset= new Rect((Screen.width/8),(Screen.width/4),Screen.width/guiControl.ydashval,Screen.width/guiControl.zval);
 		
 		
 		pausetitle1=GameObject.Find("pause-1").guiTexture;
-		guiControl.buttoncalculations(pausetitle1.gameObject.guiTexture.pixelInset.width,pausetitle1.gameObject.guiTexture.pixelInset.height,1280f,480f);
+		guiControl.buttoncalculations(pausetitle1.pixelInset.width,pausetitle1.pixelInset.height,1280f,480f);
 		pausetitle1.pixelInset= new Rect((-Screen.width/45f),(-Screen.width/35f),Screen.width/guiControl.ydashval,Screen.width/guiControl.zval);
 		
 	}
