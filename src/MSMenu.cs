@@ -109,59 +109,59 @@ public class MSMenu : MonoBehaviour
         guiControl.buttoncalculations(dummymenu.pixelInset.width, dummymenu.pixelInset.height, 1280f, 480f);
         // Width and height both divide Screen.width, so each texture keeps its aspect ratio as the
         // screen width changes, whatever the height.
-        dummymenu.pixelInset = new Rect(0f, 0f, ((float)(Screen.width) / guiControl.ydashval), ((float)(Screen.width) / guiControl.zval));
+        dummymenu.pixelInset = new Rect(0f, 0f, Screen.width / guiControl.ydashval, Screen.width / guiControl.zval);
 
         
         vehicle = GameObject.Find("vehicle").guiTexture;
         guiControl.buttoncalculations(vehicle.pixelInset.width, vehicle.pixelInset.height, 1280f, 480f);
-        vehicle.pixelInset = new Rect(0f, 0f, ((float)(Screen.width) / guiControl.ydashval), ((float)(Screen.width) / guiControl.zval));
+        vehicle.pixelInset = new Rect(0f, 0f, Screen.width / guiControl.ydashval, Screen.width / guiControl.zval);
 
        fire = GameObject.Find("fire").guiTexture;
         guiControl.buttoncalculations(fire.pixelInset.width, fire.pixelInset.height, 1280f, 480f);
-        fire.pixelInset = new Rect(0f, 0f, ((float)(Screen.width) / guiControl.ydashval), ((float)(Screen.width) / guiControl.zval));
+        fire.pixelInset = new Rect(0f, 0f, Screen.width / guiControl.ydashval, Screen.width / guiControl.zval);
 
         smoke = GameObject.Find("smoke").guiTexture;
         guiControl.buttoncalculations(smoke.pixelInset.width, smoke.pixelInset.height, 1280f, 480f);
-        smoke.pixelInset = new Rect(0f, 0f, ((float)(Screen.width) / guiControl.ydashval), ((float)(Screen.width) / guiControl.zval));
+        smoke.pixelInset = new Rect(0f, 0f, Screen.width / guiControl.ydashval, Screen.width / guiControl.zval);
 
         title1 = GameObject.Find("Title_1").guiTexture;
         guiControl.buttoncalculations(title1.pixelInset.width, title1.pixelInset.height, 1280f, 480f);
-        title1.pixelInset = new Rect(0f, 0f, ((float)(Screen.width) / guiControl.ydashval), ((float)(Screen.width) / guiControl.zval));
+        title1.pixelInset = new Rect(0f, 0f, Screen.width / guiControl.ydashval, Screen.width / guiControl.zval);
 
         title2 = GameObject.Find("Title_2").guiTexture;
         // Title_2 is placed at its start position before its tweens run, so the move below always
         // starts from the same point.
         title2.transform.position = _intitlePos1;
         guiControl.buttoncalculations(title2.pixelInset.width, title2.pixelInset.height, 1280f, 480f);
-        title2.pixelInset = new Rect(0f, 0f, ((float)(Screen.width) / guiControl.ydashval), ((float)(Screen.width) / guiControl.zval));
+        title2.pixelInset = new Rect(0f, 0f, Screen.width / guiControl.ydashval, Screen.width / guiControl.zval);
 
         title3 = GameObject.Find("Title_3").guiTexture;
         guiControl.buttoncalculations(title3.pixelInset.width, title3.pixelInset.height, 1280f, 480f);
-        title3.pixelInset = new Rect(0f, 0f, ((float)(Screen.width) / guiControl.ydashval), ((float)(Screen.width) / guiControl.zval));
+        title3.pixelInset = new Rect(0f, 0f, Screen.width / guiControl.ydashval, Screen.width / guiControl.zval);
 
         playBtn = GameObject.Find("PlayBtn").guiTexture;
         guiControl.buttoncalculations(playBtn.pixelInset.width, playBtn.pixelInset.height, 1280f, 480f);
-        playBtn.pixelInset = new Rect(0f, 0f, ((float)(Screen.width) / guiControl.ydashval), ((float)(Screen.width) / guiControl.zval));
+        playBtn.pixelInset = new Rect(0f, 0f, Screen.width / guiControl.ydashval, Screen.width / guiControl.zval);
 
         settingsBtn = GameObject.Find("SettingsBtn").guiTexture;
         guiControl.buttoncalculations(settingsBtn.pixelInset.width, settingsBtn.pixelInset.height, 1280f, 480f);
-        settingsBtn.pixelInset = new Rect(0f, 0f, ((float)(Screen.width) / guiControl.ydashval), ((float)(Screen.width) / guiControl.zval));
+        settingsBtn.pixelInset = new Rect(0f, 0f, Screen.width / guiControl.ydashval, Screen.width / guiControl.zval);
 
         mGamesBtn = GameObject.Find("MGames").guiTexture;
         guiControl.buttoncalculations(mGamesBtn.pixelInset.width, mGamesBtn.pixelInset.height, 1280f, 480f);
-        mGamesBtn.pixelInset = new Rect(0f, 0f, ((float)(Screen.width) / guiControl.ydashval), ((float)(Screen.width) / guiControl.zval));
+        mGamesBtn.pixelInset = new Rect(0f, 0f, Screen.width / guiControl.ydashval, Screen.width / guiControl.zval);
 
         storebtn = GameObject.Find("store").guiTexture;
         guiControl.buttoncalculations(storebtn.pixelInset.width, storebtn.pixelInset.height, 1280f, 480f);
-        storebtn.pixelInset = new Rect(0f, 0f, ((float)(Screen.width) / guiControl.ydashval), ((float)(Screen.width) / guiControl.zval));
+        storebtn.pixelInset = new Rect(0f, 0f, Screen.width / guiControl.ydashval, Screen.width / guiControl.zval);
 
         lBoard = GameObject.Find("LBoard").guiTexture;
         guiControl.buttoncalculations(lBoard.pixelInset.width, lBoard.pixelInset.height, 1280f, 480f);
-        lBoard.pixelInset = new Rect(0f, 0f, ((float)(Screen.width) / guiControl.ydashval), ((float)(Screen.width) / guiControl.zval));
+        lBoard.pixelInset = new Rect(0f, 0f, Screen.width / guiControl.ydashval, Screen.width / guiControl.zval);
 
         achivements = GameObject.Find("Achivements").guiTexture;
         guiControl.buttoncalculations(achivements.pixelInset.width, achivements.pixelInset.height, 1280f, 480f);
-        achivements.pixelInset = new Rect(0f, 0f, ((float)(Screen.width) / guiControl.ydashval), ((float)(Screen.width) / guiControl.zval));
+        achivements.pixelInset = new Rect(0f, 0f, Screen.width / guiControl.ydashval, Screen.width / guiControl.zval);
 
 
         // MoveFrom animates from the given point to the position set in the scene, so the vehicle

@@ -44,49 +44,49 @@ public class Menu : MonoBehaviour
         menuBg.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
 
         playBtn = GameObject.Find("PlayBtn").guiTexture;
-        // Screen.width / 6 is integer division before the cast, so a 1000-pixel-wide screen gives
+        // Screen.width / 6 is integer division, so a 1000-pixel-wide screen gives
         // 166, not 166.67.
-        playBtn.pixelInset = new Rect(0f, 0f, (float)(Screen.width / 6), (float)(Screen.width / 12));
+        playBtn.pixelInset = new Rect(0f, 0f, Screen.width / 6, Screen.width / 12);
 
         settingsBtn = GameObject.Find("SettingsBtn").guiTexture;
-        settingsBtn.pixelInset = new Rect(0f, 0f, (float)(Screen.width / 6), (float)(Screen.width / 19));
+        settingsBtn.pixelInset = new Rect(0f, 0f, Screen.width / 6, Screen.width / 19);
 
         mGamesBtn = GameObject.Find("MGames").guiTexture;
-        mGamesBtn.pixelInset = new Rect(0f, 0f, (float)(Screen.width / 6), (float)(Screen.width / 19));
+        mGamesBtn.pixelInset = new Rect(0f, 0f, Screen.width / 6, Screen.width / 19);
 
         title = GameObject.Find("Title").guiTexture;
         // Float division here keeps the fractional part: 1000 pixels wide gives a title of 333.33
         // by 200.
-        title.pixelInset = new Rect(0f, 0f, ((float)(Screen.width) / 3f), ((float)Screen.width) / 5f);
+        title.pixelInset = new Rect(0f, 0f, Screen.width / 3f, Screen.width / 5f);
 
         lBoard = GameObject.Find("LBoard").guiTexture;
-        lBoard.pixelInset = new Rect(0f, 0f, (float)(Screen.width / 13), (float)(Screen.width / 15));
+        lBoard.pixelInset = new Rect(0f, 0f, Screen.width / 13, Screen.width / 15);
 
         achivements = GameObject.Find("Achivements").guiTexture;
-        achivements.pixelInset = new Rect(0f, 0f, (float)(Screen.width / 13), (float)(Screen.width / 15));
+        achivements.pixelInset = new Rect(0f, 0f, Screen.width / 13, Screen.width / 15);
 
         google = GameObject.Find("Google").guiTexture;
-        google.pixelInset = new Rect(0f, 0f, (float)(Screen.width / 5), (float)(Screen.width / 22));
+        google.pixelInset = new Rect(0f, 0f, Screen.width / 5, Screen.width / 22);
 
         noAds = GameObject.Find("store").guiTexture;
         // Placed in the top-right corner as a square of side Screen.width / 6.5; 1300x720 gives
         // 200 pixels at x 1100, y 520.
-        noAds.pixelInset = new Rect((float)(Screen.width) - ((float)(Screen.width) / 6.5f), (float)(Screen.height) - ((float)(Screen.width) / 6.5f), ((float)(Screen.width) / 6.5f), ((float)(Screen.width) / 6.5f));
+        noAds.pixelInset = new Rect(Screen.width - Screen.width / 6.5f, Screen.height - Screen.width / 6.5f, Screen.width / 6.5f, Screen.width / 6.5f);
 
         rateUs = GameObject.Find("Rateus").guiTexture;
-        rateUs.pixelInset = new Rect(0f, 0f, (float)(Screen.width / 6), (float)(Screen.width / 19));
+        rateUs.pixelInset = new Rect(0f, 0f, Screen.width / 6, Screen.width / 19);
 
         buyPro = GameObject.Find("buyPro").guiTexture;
-        buyPro.pixelInset = new Rect(0f, 0f, (float)(Screen.width / 7), (float)(Screen.width / 9));
+        buyPro.pixelInset = new Rect(0f, 0f, Screen.width / 7, Screen.width / 9);
 
         notSignedIn = GameObject.Find("NotSignedIn").guiTexture;
-        notSignedIn.pixelInset = new Rect(0f, 0f, (float)(Screen.width / 35), (float)(Screen.width / 15));
+        notSignedIn.pixelInset = new Rect(0f, 0f, Screen.width / 35, Screen.width / 15);
 
         promoAd = GameObject.Find("promo").guiTexture;
-        promoAd.pixelInset = new Rect(0f, 0f, ((float)(Screen.width) / 1.5f), (float)(Screen.width / 3));
+        promoAd.pixelInset = new Rect(0f, 0f, Screen.width / 1.5f, Screen.width / 3);
 
         promoClose = GameObject.Find("promoClose").guiTexture;
-        promoClose.pixelInset = new Rect(0f, 0f, (float)(Screen.width / 20), (float)(Screen.width / 20));
+        promoClose.pixelInset = new Rect(0f, 0f, Screen.width / 20, Screen.width / 20);
         // The promo close button stays hidden until something reactivates it.
         promoClose.gameObject.SetActive(false);
         iTween.FadeTo(menuBg.gameObject, iTween.Hash("alpha", 1, "time", 0.5f,
