@@ -97,9 +97,7 @@ public class Levels : MonoBehaviour{
 	    // Fills golevels[0..9] from objects named Level1..Level10. checklevels indexes these by
 	    // page, so every name must exist in the scene.
 	    for(int i = 1;i < 11; i++) {
-	    	string level = "Level" + i ;
-	    	GameObject a = GameObject.Find(level);
-	    	golevels[i-1] = a;
+	    	golevels[i-1] = GameObject.Find("Level" + i);
 	    }
 	    // checklocks must run before checklevels. checklevels deactivates the objects on the later
 	    // pages, and the fades are started on all of them first.

@@ -39,7 +39,7 @@ public class newbikecopy : MonoBehaviour {
 	void Start () {
 		// Copies the CoM child's local position into the rigidbody so the bike's balance point
 		// follows that marker rather than the collider-derived default.
-		rigidbody.centerOfMass=new Vector3(CoM.localPosition.x,CoM.localPosition.y,CoM.localPosition.z);
+		rigidbody.centerOfMass=CoM.localPosition;
 	}
 
 	int appropriategear=0;
@@ -78,8 +78,6 @@ public class newbikecopy : MonoBehaviour {
 
 		if(Torque<MaxTorque){
 		}
-
-		float acc = Input.acceleration.x;
 	}
 	
 	void FixedUpdate () {
@@ -161,7 +159,7 @@ public class newbikecopy : MonoBehaviour {
 			int AppropriateGear=currentgear;
 			
 			for ( int i = 0; i < Gears.Length; i ++ ) {
-				if (WheelF. rpm * Gears[i] < MaxTorque ) {
+				if (WheelF.rpm * Gears[i] < MaxTorque ) {
 					AppropriateGear = i;
 					break;
 				}

@@ -48,13 +48,13 @@ public class playerColDetect : MonoBehaviour {
 		// Latch so the crash response runs only once per level attempt.
 		if(levelnotFailed)
 		{
-			Debug.DrawRay(new Vector3(eFront.x,eFront.y,eFront.z),transform.up,Color.green);
+			Debug.DrawRay(eFront,transform.up,Color.green);
 			RaycastHit hit;
 			if(Physics.Raycast(eFront,transform.up *5f,out hit,1f)){
 				Debug.DrawRay(transform.position,transform.forward,Color.red);
 				// Adding a Rigidbody hands the rider to physics; unparenting stops it following
 				// the bike.
-				Rigidbody rig = playerAnim.AddComponent<Rigidbody>();
+				playerAnim.AddComponent<Rigidbody>();
 				playerAnim.animation.Play("CharAnim_Falling");
 				playerAnim.rigidbody.AddExplosionForce(10f,transform.position,10f);
 				playerAnim.transform.parent = null;

@@ -157,9 +157,7 @@ public class selectedBikeData : MonoBehaviour {
 
 	public static void unlockShareBike(){
 
-		GameObject lockTex_2;
-		lockTex_2 = GameObject.Find("lock2");
-		lockTex_2.SetActive(false);
+		GameObject.Find("lock2").SetActive(false);
 		playBtn2.SetActive(true);
 	}
 	

@@ -168,7 +168,6 @@ namespace UnityEngine
 		public static bool GetMouseButtonDown(int button) => button == 0 && down;
 		public static bool GetKey(KeyCode key) => keys.Contains(key);
 		/// <summary>There is no device here to tilt.</summary>
-		public static Vector3 acceleration => Vector3.zero;
 
 		public static float GetAxis(string axisName)
 		{
