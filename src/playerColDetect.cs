@@ -15,7 +15,7 @@ public class playerColDetect : MonoBehaviour {
 	float count=2;
 		public string levelName;
 
-	private Vector3 tempPos = new Vector3(1f,0,0);
+	private Vector3 probeOffset = new Vector3(1f,0,0);
 
 
 	// Use this for initialization
@@ -42,7 +42,7 @@ public class playerColDetect : MonoBehaviour {
 		Vector3 eFront2 = transform.position;
 
 		// The probe starts one unit behind along world x.
-		eFront = transform.position - tempPos;
+		eFront = transform.position - probeOffset;
 		eFront1.x += 0.01f;
 		eFront2.x -= 1.5f;
 		// Latch so the crash response runs only once per level attempt.

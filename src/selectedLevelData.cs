@@ -95,67 +95,67 @@ public class selectedLevelData : MonoBehaviour {
 
 		// A missing key reads as 0, leaving every lock from level 2 up shown; level 1 is always
 		// open.
-		int net = PlayerPrefs.GetInt(GameEnums.LevelsUnlocked);
+		int levelsUnlocked = PlayerPrefs.GetInt(GameEnums.LevelsUnlocked);
 
 		// References are cached because once a lock is hidden Find can no longer return it.
 		if(lockTex2 == null) lockTex2 = GameObject.Find("lock2");
-		if(net>=2){
+		if(levelsUnlocked>=2){
 			lockTex2.SetActive(false);
 		}else{
 			lockTex2.SetActive(true);
 		}
 		
 		if(lockTex3 == null) lockTex3 = GameObject.Find("lock3");
-		if(net>=3){
+		if(levelsUnlocked>=3){
 			lockTex3.SetActive(false);
 		}else{
 			lockTex3.SetActive(true);
 		}
 
 		if(lockTex4 == null) lockTex4 = GameObject.Find("lock4");
-		if(net>=4){
+		if(levelsUnlocked>=4){
 			lockTex4.SetActive(false);
 		}else{
 			lockTex4.SetActive(true);
 		}
 
 		if(lockTex5 == null) lockTex5 = GameObject.Find("lock5");
-		if(net>=5){
+		if(levelsUnlocked>=5){
 			lockTex5.SetActive(false);
 		}else{
 			lockTex5.SetActive(true);
 		}
 
 		if(lockTex6 == null) lockTex6 = GameObject.Find("lock6");
-		if(net>=6){
+		if(levelsUnlocked>=6){
 			lockTex6.SetActive(false);
 		}else{
 			lockTex6.SetActive(true);
 		}
 
 		if(lockTex7 == null) lockTex7 = GameObject.Find("lock7");
-		if(net>=7){
+		if(levelsUnlocked>=7){
 			lockTex7.SetActive(false);
 		}else{
 			lockTex7.SetActive(true);
 		}
 
 		if(lockTex8 == null) lockTex8 = GameObject.Find("lock8");
-		if(net>=8){
+		if(levelsUnlocked>=8){
 			lockTex8.SetActive(false);
 		}else{
 			lockTex8.SetActive(true);
 		}
 
 		if(lockTex9 == null) lockTex9 = GameObject.Find("lock9");
-		if(net>=9){
+		if(levelsUnlocked>=9){
 			lockTex9.SetActive(false);
 		}else{
 			lockTex9.SetActive(true);
 		}
 
 		if(lockTex10 == null) lockTex10 = GameObject.Find("lock10");
-		if(net>=10){
+		if(levelsUnlocked>=10){
 			lockTex10.SetActive(false);
 		}else{
 			lockTex10.SetActive(true);
