@@ -167,7 +167,6 @@ namespace UnityEngine
 		public static bool GetMouseButton(int button) => button == 0 && held;
 		public static bool GetMouseButtonDown(int button) => button == 0 && down;
 		public static bool GetKey(KeyCode key) => keys.Contains(key);
-		/// <summary>There is no device here to tilt.</summary>
 
 		public static float GetAxis(string axisName)
 		{
